@@ -100,7 +100,7 @@ public class ObjectGenerator : MonoBehaviour {
 	void GenerateObjects(){
 		// A skipped call while paused is not retried. Under the timer the next interval still
 		// follows.
-		if(FPSController.isPause || Global.stopGenBombs)
+		if(PlayerRotation.isPause || Global.stopGenBombs)
 			return;
 		
 		int i = 0;
