@@ -357,7 +357,7 @@ public class LevelMenu : MonoBehaviour, ILeaderboardListener {
 		}
 		if(GUI.Button(recRateUs, "RATE APP", skins.customStyles[25])){
 			FB.Event4Js("fb_mobile_level_achieved", "ClickRateUs");
-			Application.OpenURL(Global.MarkeetLink);
+			rateUs = true;
 		}
 		// Closing the settings panel here means leaving the quit dialog lands on the level picker,
 		// not on settings.

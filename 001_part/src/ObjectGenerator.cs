@@ -154,6 +154,8 @@ public class ObjectGenerator : MonoBehaviour {
 			GameObject gObj = Instantiate(objToGenerate, 
 			                              genPosition,
 			                              Quaternion.Euler(0f,Random.Range(0f,360f),0f)) as GameObject;
+			if(walkPoints != null)
+				gObj.GetComponent<PatrolBehavior>().walkPoints = walkPoints;
 		}
 	}
 	

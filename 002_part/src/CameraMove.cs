@@ -25,6 +25,8 @@ public class CameraMove : MonoBehaviour
 	{
 		if(isTrigger == true)
 		{
+			// moves from the first waypoint to the second at speed, from the moment of the click
+			transform.position = Vector3.Lerp(waypoint[0], waypoint[1], (Time.time - startTime) * speed / journeyLength);
 		}
 	}
 	
@@ -32,7 +34,11 @@ public class CameraMove : MonoBehaviour
 	{
 		//if button pressed activate isTrigger
 		if (GUI.Button( new Rect(Screen.width*0.1f,Screen.height*0.1f,Screen.width*0.1f,Screen.height*0.05f),"Move Camera") )
+		{
 			isTrigger = true;
+			startTime = Time.time;
+			journeyLength = Vector3.Distance(waypoint[0], waypoint[1]);
+		}
 	}
 
 }
