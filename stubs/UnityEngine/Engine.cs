@@ -187,7 +187,7 @@ public static class Engine {
 		holdWake++;
 		GameObject copy = CopyTree(source, null, map);
 		foreach(var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
-			foreach(FieldInfo f in pair.Key.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => (f.Attributes & FieldAttributes.NotSerialized) == 0))
+			foreach(FieldInfo f in pair.Key.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => !f.IsDefined(typeof(NonSerializedAttribute))))
 				f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
 		copy.name = source.name + "(Clone)";
 		copy.transform.position = position;

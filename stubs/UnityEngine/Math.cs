@@ -43,8 +43,6 @@ public struct Vector3 {
 		float t = maxRadiansDelta / angle;
 		return (a * MathF.Sin((1 - t) * angle) + b * MathF.Sin(t * angle)) * (length / MathF.Sin(angle));
 	}
-
-	public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
 }
 
 public struct Quaternion {
