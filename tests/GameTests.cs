@@ -141,6 +141,12 @@ public class GameTests {
 		Assert.True(Vector3.Distance(toPlayer, spark.GetComponent<Rigidbody>().velocity) < 0.01f);
 		Engine.Run(0.75f);
 		Assert.True(spark == null);
+		GameObject flame = enemy.transform.Find("Flame").gameObject;
+		for(int i = 0; i < 150 && flame.activeSelf; i++)
+			Engine.Frame();
+		Assert.False(flame.activeSelf);
+		Engine.Run(1.5f);
+		Assert.True(flame.activeSelf);
 		Play.Click("PAUSE");
 		Assert.False(enemy.transform.Find("Flame").gameObject.activeSelf || enemy.transform.Find("EnemyAudio").gameObject.activeSelf);
 	}
