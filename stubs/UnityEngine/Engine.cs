@@ -42,11 +42,11 @@ public static class Engine {
 	}
 
 	// Back to a fresh start: game time 0, no scene, prefs and the stand-ins' state cleared.
-	public static void Reset(int seed = 1) {
-		foreach(GameObject o in objects.ToList()) Kill(o);
-		timers.Clear(); routines.Clear(); doomed.Clear(); actions.Clear(); controls.Clear(); Gizmos.drawn.Clear();
+	public static void Reset() {
+		Unload();
+		actions.Clear(); controls.Clear(); Gizmos.drawn.Clear();
 		Time.time = 0;
-		Random.rng = new System.Random(seed);
+		Random.rng = new System.Random(1);
 		PlayerPrefs.DeleteAll();
 		AudioListener.pause = false;
 		FB.IsInitialized = false;
@@ -56,8 +56,7 @@ public static class Engine {
 
 	// Builds the scene as Unity loads it: every object and field first, then Awake.
 	public static void LoadScene(string name) {
-		foreach(GameObject o in objects.ToList()) Kill(o);
-		timers.Clear(); routines.Clear(); doomed.Clear(); touching.Clear();
+		Unload();
 		scene = name;
 		Console.WriteLine("Scene " + name);
 		holdWake++;
@@ -66,11 +65,15 @@ public static class Engine {
 		foreach(GameObject o in objects.ToList()) Wake(o);
 	}
 
+	static void Unload() {
+		foreach(GameObject o in objects.ToList()) Kill(o);
+		timers.Clear(); routines.Clear(); doomed.Clear(); touching.Clear();
+	}
+
 	// A prefab asset: outside the scene, never updated nor found; Instantiate copies it in.
-	public static GameObject Prefab(GameObject root) {
+	public static void Prefab(GameObject root) {
 		root.inScene = false;
 		foreach(Transform child in root.transform.children) Prefab(child.gameObject);
-		return root;
 	}
 
 	public static IEnumerable<GameObject> Active() { return objects.Where(o => o.inScene && !o.destroyed && o.activeInHierarchy).ToList(); }
