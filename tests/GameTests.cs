@@ -220,6 +220,9 @@ public class GameTests {
 		Engine.Run(0.1f);
 		Assert.Equal("game end", generator.audio.lastOneShot.name);
 		Assert.False(generator.audio.isPlaying);
+		generator.audio.lastOneShot = null;
+		Engine.Frame();
+		Assert.Null(generator.audio.lastOneShot);
 	}
 
 	[Fact]
@@ -255,6 +258,13 @@ public class GameTests {
 		Global.stopGenBombs = false;
 		Engine.Run(2);
 		Assert.Equal(made, Count("Soldier(Clone)"));
+		TreeInstance[] trees = Terrain.activeTerrain.terrainData.treeInstances;
+		Terrain.activeTerrain.terrainData.treeInstances = Enumerable.Range(0, 900).Select(i => new TreeInstance { position = trees[0].position + new Vector3(i % 30 - 15, 0, i / 30 - 15) / 100 }).ToArray();
+		generator.genOnTrigger = generator.genUnlimitedObjects = false;
+		Engine.Send(generator, "Start");
+		Vector3[] placed = Engine.Active().Where(o => o.name == "Soldier(Clone)").Skip(made).Select(o => o.transform.position).ToArray();
+		Assert.InRange(placed.Length, 2, 3);
+		Assert.All(placed, p => Assert.True(Math.Abs(p.x) < 28 && Math.Abs(p.z - point.z) < 28));
 		Engine.Send(generator, "OnDrawGizmosSelected");
 		Assert.Equal(new[] { (point, 1f, Color.blue), (point, 1f, Color.red) }, Gizmos.drawn);
 	}

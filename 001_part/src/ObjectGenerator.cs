@@ -14,7 +14,7 @@ public class ObjectGenerator : MonoBehaviour {
 	
 	[Tooltip("if 'isLastGeneratingPoint = true'")]
 	public AudioClip[] soundOnGameEnd;
-	private bool isTriggerDone;
+	private bool isTriggerDone, isGameEndDone;
 	public GenPoints[] genratePoints = new GenPoints[0];
 	public bool checkTerrainHeight = true;
 
@@ -75,14 +75,15 @@ public class ObjectGenerator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {		
 		// Only the last trigger point checks for the end. When no enemies are left, the end sound
-		// plays again on every frame, and the timed spawning below is skipped.
+		// plays once, and the timed spawning below is skipped.
 		if(isLastGeneratingPoint && isTriggerDone){
 			GameObject[] objs = GameObject.FindGameObjectsWithTag(enemyTag);
 			if(objs.Length == 0){
-				if(soundOnGameEnd.Length > 0){
+				if(soundOnGameEnd.Length > 0 && !isGameEndDone){
 					audio.Stop();
 					audio.PlayOneShot(soundOnGameEnd[Random.Range(0, soundOnGameEnd.Length)]);
 				}
+				isGameEndDone = true;
 				return;
 			}
 		}
@@ -144,12 +145,12 @@ public class ObjectGenerator : MonoBehaviour {
 		}
 	}
 	
-	void GenObj(Vector3 genPosition, GameObject objToGenerate, Transform[] walkPoints){		
+	void GenObj(Vector3 genPosition, GameObject objToGenerate, Transform[] walkPoints, int tries = 0){		
 		// Near a tree, it retries recursively with a nudge of up to 1 unit on each axis, snapped
-		// to the terrain. There is no retry limit, so a spot wholly surrounded by trees can
-		// recurse deeply.
-		if(objTerrainHandler.IsNearToTree(genPosition)){//if near a tree then try new position.
-			GenObj(objTerrainHandler.TerrainFloor(genPosition + new Vector3(Random.Range(-1f,1f),0,Random.Range(-1f,1f))), objToGenerate, walkPoints);
+		// to the terrain. After 100 tries it places the object where it is, so a spot wholly
+		// surrounded by trees can't recurse without end.
+		if(tries < 100 && objTerrainHandler.IsNearToTree(genPosition)){//if near a tree then try new position.
+			GenObj(objTerrainHandler.TerrainFloor(genPosition + new Vector3(Random.Range(-1f,1f),0,Random.Range(-1f,1f))), objToGenerate, walkPoints, tries + 1);
 		}else{
 			GameObject gObj = Instantiate(objToGenerate, 
 			                              genPosition,
