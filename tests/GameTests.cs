@@ -74,6 +74,10 @@ public class GameTests {
 		string[] quests = { "Main_Gate_Cleared", "Main_Compound_Cleared", "", "", "", "", "Side_Tower_Disabled", "", "Surrounding_Area_Secured" };
 		for(int k = 1; k <= 9; k++) {
 			Clear();
+			if(k == 2) {
+				Assert.True(AI().genSuccess1.activeSelf);
+				Engine.Run(15);
+			}
 			Assert.True(Started(k + 1));
 			Assert.False(Started(k + 2));
 			Assert.Equal(k, PlayerPrefs.GetInt("loadLevel", -1));
@@ -88,6 +92,8 @@ public class GameTests {
 				Assert.Equal(-20 + 5 * tanks[k - 1], tank.transform.position.x, 3);
 		}
 		Clear();
+		Assert.True(AI().genSuccess9.activeSelf);
+		Engine.Run(15);
 		Assert.Equal("Final Scene", Engine.scene);
 		Assert.Equal(200, PlayerPrefs.GetInt("scores", -1));
 		Assert.Equal("True", PlayerPrefs.GetString("Undefeatable_Courage"));

@@ -237,7 +237,7 @@ public class CharacterEnemyAI : MonoBehaviour
 				}
 			} 
         }
-        else
+        else if (PlayerRotation.isPause == false)
         {
             isWasPause = false;
         }
@@ -510,6 +510,7 @@ public class CharacterEnemyAI : MonoBehaviour
 	//function generate 1st  group of enemyes in first checkpoint
 	public virtual void  GenEnemyes (int levelNum)
 	{
+		loadLevel = levelNum; // the checkpoint now open, as its opener saves in "loadLevel"
 		
 		for (int i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++) {
 			// Each enemy picks a random walk route from this checkpoint's set, so several enemies
