@@ -103,6 +103,7 @@ public static class Engine {
 			b.started = true;
 			if(Send(b, "Start") is IEnumerator routine) Resume((b, routine, 0));
 		}
+		foreach(MonoBehaviour b in live) if(Running(b)) Send(b, "FixedUpdate");
 		StepPhysics();
 		foreach(MonoBehaviour b in live) if(Running(b)) Send(b, "Update");
 		foreach(var t in timers.Where(t => t.at <= Time.time).ToList()) {
