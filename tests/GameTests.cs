@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// The game scene, jobs G1 to G14.
+// The game scene.
 public class GameTests {
 
 	static CharacterEnemyAI AI() { return Play.Get<CharacterEnemyAI>(); }
@@ -39,7 +39,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G1_FirstGroupComesAndClearingItOpensTheNext() {
+	public void FirstGroupComesAndClearingItOpensTheNext() {
 		Play.Load(Scenes.Game);
 		AndroidPlugin.signedIn = true;
 		Play.Click("PLAY");
@@ -66,7 +66,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G1_CheckpointsOpenInOrderSavingTheirStateUntilTheFinalScene() {
+	public void CheckpointsOpenInOrderSavingTheirStateUntilTheFinalScene() {
 		Start();
 		Engine.Run(2);
 		int[] scores = { 30, 40, 50, 60, 70, 80, 90, 100, 120 };
@@ -100,7 +100,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G2_ResumedLevelOpensThatCheckpointNext() {
+	public void ResumedLevelOpensThatCheckpointNext() {
 		Start(loadLevel: 3);
 		Assert.True(Started(4));
 		Assert.Equal(50, PlayerPrefs.GetInt("scores", -1));
@@ -109,7 +109,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G3_EnemyDonePatrollingShootsThePlayer() {
+	public void EnemyDonePatrollingShootsThePlayer() {
 		Start(loadLevel: 3);
 		PlayerProperties player = Play.Get<PlayerProperties>();
 		FiringEnemy();
@@ -125,7 +125,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G3_WithMusicOffNoHitSoundNorEnemyAudio() {
+	public void WithMusicOffNoHitSoundNorEnemyAudio() {
 		Start(loadLevel: 3, music: false);
 		GameObject enemy = FiringEnemy();
 		Engine.Run(3);
@@ -134,7 +134,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G4_FiringEnemyShowsFlameAndSendsSparksTowardThePlayer() {
+	public void FiringEnemyShowsFlameAndSendsSparksTowardThePlayer() {
 		Start(loadLevel: 3);
 		GameObject enemy = FiringEnemy(), spark = null;
 		for(int i = 0; i < 60 && spark == null; i++) {
@@ -160,7 +160,7 @@ public class GameTests {
 	[Theory]
 	[InlineData(1)]
 	[InlineData(9)]
-	public void G5_SuccessCheckpointsShowTheirSuccessThenClear(int level) {
+	public void SuccessCheckpointsShowTheirSuccessThenClear(int level) {
 		Start(loadLevel: level);
 		GameObject success = level == 1 ? AI().genSuccess1 : AI().genSuccess9;
 		Clear();
@@ -177,7 +177,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G6_MiniTankTurnsItsYawToThePlayerWithSound() {
+	public void MiniTankTurnsItsYawToThePlayerWithSound() {
 		Start(loadLevel: 2);
 		Engine.Run(3.1f);
 		GameObject tank = Play.Find("MiniTank");
@@ -193,7 +193,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G6_BurstsOfFifteenShotsThenRest() {
+	public void BurstsOfFifteenShotsThenRest() {
 		Start(loadLevel: 2, music: false);
 		Engine.Run(2.9f);
 		Dictionary<GameObject, float> shots = new Dictionary<GameObject, float>();
@@ -211,7 +211,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G7_PlayerEnteringTheTriggerSpawnsSoldiersOnTheirRoute() {
+	public void PlayerEnteringTheTriggerSpawnsSoldiersOnTheirRoute() {
 		Play.Load(Scenes.Game);
 		ObjectGenerator generator = Play.Get<ObjectGenerator>();
 		Play.Click("Move Camera");
@@ -232,7 +232,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G7_GeneratorModesSkipsAndPlacement() {
+	public void GeneratorModesSkipsAndPlacement() {
 		Play.Load(Scenes.Game);
 		ObjectGenerator generator = Play.Get<ObjectGenerator>();
 		Vector3 point = generator.genratePoints[0].genPoint.position;
@@ -276,7 +276,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G8_HelicopterAt5sThenAgain100sAfterItIsGone_G9RotorsSpin() {
+	public void HelicopterAt5sThenAgain100sAfterItIsGone_RotorsSpin() {
 		Play.Load(Scenes.Game);
 		Engine.Run(4.9f);
 		Assert.True(Play.Find("Apache(Clone)") == null);
@@ -296,7 +296,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G10_MoveCameraGoesFromWaypoint1To2AtItsSpeed() {
+	public void MoveCameraGoesFromWaypoint1To2AtItsSpeed() {
 		Play.Load(Scenes.Game);
 		Transform camera = Camera.main.transform;
 		Play.Click("Move Camera");
@@ -307,7 +307,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G11_CannonBulletSpeedsUpAlongItsZAndShotsGoInTime() {
+	public void CannonBulletSpeedsUpAlongItsZAndShotsGoInTime() {
 		Play.Load(Scenes.Game);
 		GameObject shell = Play.Find("CannonBullet"), shot = Play.Find("EnemyShot");
 		Rigidbody body = shell.GetComponent<Rigidbody>();
@@ -325,7 +325,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G12_EnemyShotTurnsTowardEnemyFirePosUnlessItHasAPatrol() {
+	public void EnemyShotTurnsTowardEnemyFirePosUnlessItHasAPatrol() {
 		Play.Load(Scenes.Game);
 		EnemyBulletRotate shot = Play.Get<EnemyBulletRotate>();
 		Vector3 target = Play.Find("EnemyFirePos").transform.position;
@@ -341,7 +341,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G12_EnemyTurnsItsYawTowardTheCameraWhilePlaying() {
+	public void EnemyTurnsItsYawTowardTheCameraWhilePlaying() {
 		Start();
 		Engine.Run(3.1f);
 		Transform enemy = Slots()[0].transform;
@@ -356,7 +356,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G13_PlayPauseAndResume() {
+	public void PlayPauseAndResume() {
 		Start();
 		Assert.True(menu.isPlay && Play.Shows("PAUSE"));
 		Play.Click("PAUSE");
@@ -369,7 +369,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void G14_EnemyWalksItsRouteThenStopsPatrolling() {
+	public void EnemyWalksItsRouteThenStopsPatrolling() {
 		Start();
 		Engine.Run(3.1f);
 		GameObject enemy = Slots()[0];

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The main menu (scene "Menu"), jobs M1 to M12.
+// The main menu (scene "Menu").
 public class MenuTests {
 
 	static LevelMenu Menu() { return Play.Get<LevelMenu>(); }
@@ -13,7 +13,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M1_TitlePlayOpensPickerLogsAndSchedulesInterstitial() {
+	public void TitlePlayOpensPickerLogsAndSchedulesInterstitial() {
 		Picker();
 		Assert.True(Play.Shows("EXIT") && Play.Shows("next"));
 		Assert.True(Play.Get<AudioSource>().isPlaying);
@@ -25,7 +25,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M2_NextAndPrevChangeTheLevelShown() {
+	public void NextAndPrevChangeTheLevelShown() {
 		Picker();
 		Assert.False(Play.Shows("prev"));
 		Play.Click("next");
@@ -39,7 +39,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M3_UnlockedLevelLoadsItsScene_LockedShowsLockOrMoreGames() {
+	public void UnlockedLevelLoadsItsScene_LockedShowsLockOrMoreGames() {
 		Picker();
 		Play.Click("next");
 		Assert.True(Play.Shows("locked"));
@@ -57,7 +57,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M3_LevelWithoutLoadProgressShowsNoIndicator() {
+	public void LevelWithoutLoadProgressShowsNoIndicator() {
 		Picker();
 		Menu().levels[0].showLoadProgress = false;
 		Play.Click("play");
@@ -72,7 +72,7 @@ public class MenuTests {
 	[InlineData(6, 5, 6)]
 	[InlineData(-4, 0, 0)]
 	[InlineData(40, 0, 10)]
-	public void M4_UnlockedLevelsAtStart(int saved, int defaultUnlocked, int expected) {
+	public void UnlockedLevelsAtStart(int saved, int defaultUnlocked, int expected) {
 		Play.Load("Menu");
 		if(saved != -1)
 			PlayerPrefs.SetInt("unlockedLevels", saved);
@@ -87,7 +87,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M5_SettingsToggleMusicAndClose() {
+	public void SettingsToggleMusicAndClose() {
 		Picker();
 		AudioSource click = Play.Get<AudioSource>();
 		Play.Click("SETTING");
@@ -106,7 +106,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M6_QuitDialogOpensClosesAndQuits() {
+	public void QuitDialogOpensClosesAndQuits() {
 		Play.Load("Menu");
 		Play.Key(KeyCode.Escape);
 		Assert.True(Play.Shows("Yes"));
@@ -122,7 +122,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M6_ExitInterstitialIsScheduledOncePerOpening() {
+	public void ExitInterstitialIsScheduledOncePerOpening() {
 		Play.Load("Menu");
 		Play.Key(KeyCode.Escape);
 		Engine.Run(3);
@@ -135,7 +135,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M7_ShareStartsASendIntent() {
+	public void ShareStartsASendIntent() {
 		Play.Load("Menu");
 		Play.Key(KeyCode.Escape);
 		Play.Click("SHARE APP");
@@ -144,7 +144,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M8_RateOpensTheStarChoice() {
+	public void RateOpensTheStarChoice() {
 		Play.Load("Menu");
 		Play.Key(KeyCode.Escape);
 		Play.Click("RATE APP");
@@ -161,14 +161,14 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M9_MoreAppsOpensTheLink() {
+	public void MoreAppsOpensTheLink() {
 		Picker();
 		Play.Click("MOREAPPS");
 		Assert.True(Play.Did("Open URL " + Global.MoreappsLink));
 	}
 
 	[Fact]
-	public void M10_SignInLeaderboardAndAchievements() {
+	public void SignInLeaderboardAndAchievements() {
 		Picker();
 		PlayerPrefs.SetInt("scores", 70);
 		Play.Click("SIGN IN");
@@ -184,7 +184,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M10_NoGamesServicesOnSamsung() {
+	public void NoGamesServicesOnSamsung() {
 		Global.currentMarkeet = Global.MARKEET.SAMSUNG;
 		try {
 			Picker();
@@ -212,7 +212,7 @@ public class MenuTests {
 	[InlineData(2, 1, true, false, true, "AdMob", 3, 1)]
 	[InlineData(2, 2, false, false, true, "LeadBolt", 3, 2)]
 	[InlineData(2, 2, false, false, false, null, 2, 2)]
-	public void M11_StartInterstitialEveryOtherTimeWithFallbacks(int count, int prefer, bool adMob, bool startApp, bool leadBolt, string shown, int countAfter, int preferAfter) {
+	public void StartInterstitialEveryOtherTimeWithFallbacks(int count, int prefer, bool adMob, bool startApp, bool leadBolt, string shown, int countAfter, int preferAfter) {
 		Play.Load("Menu");
 		PlayerPrefs.SetInt("menuIntertitialShown", count);
 		PlayerPrefs.SetInt("menuIntertitialOnStartShown", prefer);
@@ -230,7 +230,7 @@ public class MenuTests {
 	[InlineData(1, false, true, true, "StartApp", 2)]
 	[InlineData(2, false, false, true, "LeadBolt", 3)]
 	[InlineData(1, false, false, false, null, 1)]
-	public void M11_ExitInterstitialParityPicksTheFirstNetwork(int count, bool adMob, bool startApp, bool leadBolt, string shown, int countAfter) {
+	public void ExitInterstitialParityPicksTheFirstNetwork(int count, bool adMob, bool startApp, bool leadBolt, string shown, int countAfter) {
 		Play.Load("Menu");
 		PlayerPrefs.SetInt("menuIntertitialOnEndShown", count);
 		Loaded(adMob, startApp, leadBolt);
@@ -240,7 +240,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void M12_FacebookInitialisedThenActivated() {
+	public void FacebookInitialisedThenActivated() {
 		Play.Load("Menu");
 		Assert.True(Play.Did("Facebook init") && Play.Did("Facebook activate app"));
 		Engine.actions.Clear();
