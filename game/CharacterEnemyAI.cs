@@ -258,7 +258,7 @@ public class CharacterEnemyAI : MonoBehaviour
 		if (PlayerRotation.isPause == false) {
 			// At 8 the repeat is cancelled, but this call still runs; ResetAll sets the counter
 			// back to 1 for the next checkpoint.
-			if (nextEnemyActive >= 8)
+			if (nextEnemyActive >= NUMBER_OF_CHARACTER_ENEMY)
 				CancelInvoke ("EnemyActive");
 			
 			for (int i = 0; i < nextEnemyActive; i++) {
@@ -515,10 +515,10 @@ public class CharacterEnemyAI : MonoBehaviour
 		for (int i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++) {
 			// Each enemy picks a random walk route from this checkpoint's set, so several enemies
 			// can share a route and spawn point.
-			int randomArray = UnityEngine.Random.Range(0, walkPoints[levelNum].walkPoints.Length);
+			int randomRoute = UnityEngine.Random.Range(0, walkPoints[levelNum].walkPoints.Length);
 			
-			enemyWaypoints [i] = Instantiate (enemyPrefab, walkPoints[levelNum].walkPoints[randomArray].genPoint.position, walkPoints[levelNum].walkPoints[randomArray].genPoint.rotation) as GameObject;//creation enemy
-			enemyWaypoints [i].GetComponent<PatrolBehavior>().walkPoints = walkPoints[levelNum].walkPoints[randomArray].transforms;
+			enemyWaypoints [i] = Instantiate (enemyPrefab, walkPoints[levelNum].walkPoints[randomRoute].genPoint.position, walkPoints[levelNum].walkPoints[randomRoute].genPoint.rotation) as GameObject;//creation enemy
+			enemyWaypoints [i].GetComponent<PatrolBehavior>().walkPoints = walkPoints[levelNum].walkPoints[randomRoute].transforms;
 
 		}
 	}

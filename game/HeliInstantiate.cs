@@ -20,11 +20,11 @@ public class HeliInstantiate : MonoBehaviour
 		{
 		    // The upper bound is exclusive, giving indices 0..6, so heliStartPosition needs at
 		    // least 7 entries.
-		    int randomArray = UnityEngine.Random.Range(0, 7);
+		    int randomPosition = UnityEngine.Random.Range(0, NUMBER_OF_HELI_POSITION);
 			isHeliInstantiate = true;
 			
 		
-			Transform newHeli = Instantiate(heli,heliStartPosition[randomArray].position,Quaternion.identity) as Transform;//create new helicopter from helicopter prefab
+			Transform newHeli = Instantiate(heli,heliStartPosition[randomPosition].position,Quaternion.identity) as Transform;//create new helicopter from helicopter prefab
 		}
 		
 		// Detection relies on the clone's name "Apache(Clone)", so renaming the prefab breaks

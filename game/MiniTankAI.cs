@@ -47,10 +47,10 @@ public class MiniTankAI : MonoBehaviour
                 {
                     return;
                 }
-                var direction = GameObject.Find("PlayerSpawn").transform.position;
+                var playerPosition = GameObject.Find("PlayerSpawn").transform.position;
                 // Looks from the player toward the tank, so the facing is the reverse of a direct
                 // look at the player.
-                var rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(transform.position - direction), 2 * Time.deltaTime).eulerAngles;
+                var rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(transform.position - playerPosition), 2 * Time.deltaTime).eulerAngles;
 
                 // Pins pitch at 270 and roll at 0, so only the yaw follows the player.
                 rotation.x = 270;
