@@ -73,7 +73,7 @@ public class CharacterEnemyAI : MonoBehaviour
 	
 	public virtual void  Start ()
 	{
-		isPlaySound = PlayerPrefs.GetString("MusicOn", "True") == "True"?true:false; // are we set muisc
+		isPlaySound = PlayerPrefs.GetString("MusicOn", "True") == "True"; // are we set muisc
 
 		if(GameObject.Find("Sparks(Clone)"))//delete last spark in used
 		{
@@ -119,7 +119,7 @@ public class CharacterEnemyAI : MonoBehaviour
 			
 			// The first group opens only after two seconds of game time, and only when no save was
 			// loaded.
-			if ((isEnemyActive [0] == false) && (Time.time <= 2) != true) {
+			if ((isEnemyActive [0] == false) && Time.time > 2) {
 				OnFirstPointsEnemyActive ();
 				SPlayerRotation.scores = 20;
 			}
@@ -315,9 +315,6 @@ public class CharacterEnemyAI : MonoBehaviour
                 // it damages only if the first collider hit is tagged "Player".
                 if (Physics.Raycast(enemyWaypoints[i].transform.position + v3FireEnemy, targetDir, out hit))
                 {
-                    Vector3 SRaycastHitPoint = hit.point - enemyWaypoints[i].transform.position;
-                    Vector3 direction = Vector3.Reflect(SRaycastHitPoint, hit.normal);
-
                     if (hit.collider.tag == "Player")
                     {
 
@@ -393,20 +390,9 @@ public class CharacterEnemyAI : MonoBehaviour
 	
 	public virtual void  spark ()
 	{
-		int i ;
-		
 		if (PlayerRotation.isPause == false) {
-			for (int go = 0; go < NUMBER_OF_CHARACTER_ENEMY; go++) {
+			for (int i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++) {
 				
-				i = go;
-				if (enemyWaypoints[go] == null) {
-					continue;
-				}
-				
-				if (!enemyWaypoints[go].activeSelf) {
-					continue;
-				}
-
 				if (enemyWaypoints[i] == null) {
 					continue;
 				}
@@ -415,7 +401,7 @@ public class CharacterEnemyAI : MonoBehaviour
 					continue;
 				}
 				
-				if (enemyWaypoints[go].GetComponent<PatrolBehavior>() != null) {
+				if (enemyWaypoints[i].GetComponent<PatrolBehavior>() != null) {
 					continue;
 				}
 

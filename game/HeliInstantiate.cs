@@ -24,7 +24,7 @@ public class HeliInstantiate : MonoBehaviour
 			isHeliInstantiate = true;
 			
 		
-			Transform newHeli = Instantiate(heli,heliStartPosition[randomPosition].position,Quaternion.identity) as Transform;//create new helicopter from helicopter prefab
+			Instantiate(heli,heliStartPosition[randomPosition].position,Quaternion.identity);//create new helicopter from helicopter prefab
 		}
 		
 		// Detection relies on the clone's name "Apache(Clone)", so renaming the prefab breaks

@@ -534,7 +534,7 @@ public class LevelMenu : MonoBehaviour, ILeaderboardListener {
 	}
 	
 	void SetSelectedLevel(int level) {
-		PlayerPrefs.SetInt("loadLevel", (level));
+		PlayerPrefs.SetInt("loadLevel", level);
 		PlayerPrefs.Save();
 	}
 	

@@ -21,7 +21,7 @@ public class MiniTankAI : MonoBehaviour
     {
         // Needs a camera object named "Main Camera" carrying PlayerRotation, or this lookup fails.
         SPlayerRotation = GameObject.Find("Main Camera").GetComponent("PlayerRotation") as PlayerRotation;
-        isSoundOn = PlayerPrefs.GetString("MusicOn", "True") == "True" ? true : false;
+        isSoundOn = PlayerPrefs.GetString("MusicOn", "True") == "True";
         // The tank turns toward the player only for the first 24 seconds after it starts.
         rotateAfterTime = Time.time + 24;
     }

@@ -167,7 +167,6 @@ public class ObjectGenerator : MonoBehaviour {
 		GenPoints objGenPoint;
 		
 		int i = 0;
-		int totalToGen = 0;
 		
 		for(i = 0; i < genratePoints.Length; i++) {  
 			objGenPoint = genratePoints[i];

@@ -29,7 +29,6 @@ public struct Vector3 {
 	public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(Num.Vector3.Cross(a.V, b.V)); }
 	public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return new Vector3(Num.Vector3.Lerp(a.V, b.V, Math.Clamp(t, 0f, 1f))); }
-	public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal) { return new Vector3(Num.Vector3.Reflect(inDirection.V, inNormal.V)); }
 
 	// Turns current toward target by at most maxRadiansDelta, and its length by at most
 	// maxMagnitudeDelta.

@@ -165,7 +165,6 @@ public class Collider : Component {
 	public bool isTrigger;
 }
 public struct RaycastHit {
-	public Vector3 point, normal;
 	public Collider collider;
 }
 public static class Physics {
@@ -181,8 +180,6 @@ public static class Physics {
 			float t = -b - MathF.Sqrt(disc);
 			if(t >= best) continue;
 			best = t;
-			hitInfo.point = origin + d * t;
-			hitInfo.normal = (hitInfo.point - c.transform.position).normalized;
 			hitInfo.collider = c;
 		}
 		return hitInfo.collider != null;
